@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using System.Runtime.CompilerServices;
-using UnityEngine.UI;
 
 public class myAdController : MonoBehaviour
 {

@@ -1,2 +1,0 @@
-// Stand-in for Unity's UI namespace, which src/ names and calls nothing of.
-namespace UnityEngine.UI;
