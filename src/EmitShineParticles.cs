@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Overrides whatever instance the getter found.
-/// </summary>
 public class EmitShineParticles : MonoBehaviour
 {
     private static EmitShineParticles instance;
@@ -24,6 +21,9 @@ public class EmitShineParticles : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Overrides whatever instance the getter found.
+    /// </summary>
     void Start()
     {
         instance = this; 
